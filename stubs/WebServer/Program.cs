@@ -52,9 +52,7 @@ namespace WebServer
             }
             catch (Exception e)
             {
-                while (e is TargetInvocationException)
-                    e = e.InnerException;
-                return Results.Text(e.Message, statusCode: 500);
+                return Results.Text(e.GetBaseException().Message, statusCode: 500);
             }
         }
     }
