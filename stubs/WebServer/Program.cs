@@ -26,7 +26,7 @@ namespace WebServer
                 .Where(t => t.IsSubclassOf(typeof(DomainService)) && t.IsDefined(typeof(EnableClientAccessAttribute)))
                 .ToDictionary(t => t.FullName.Replace('.', '-') + ".svc");
             WebApplication app = WebApplication.CreateBuilder(args.Skip(1).ToArray()).Build();
-            app.MapGet("/{**path}", (string path, HttpRequest request) => Answer(services, path.Split('/'), request.Query));
+            app.MapGet("/{**path}", (string path, HttpRequest request) => Answer(services, (path ?? "").Split('/'), request.Query));
             app.Run();
         }
 
